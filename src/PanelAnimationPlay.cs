@@ -10,7 +10,7 @@ public class PanelAnimationPlay : MonoBehaviour
     {
         anim.SetBool("isActive", true);
     }
-    void ObDisable()
+    void OnDisable()
     {
         anim.SetBool("isActive", false);
     }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour {
+  public static SoundManager sm;
+  public AudioSource BgSound;
+  void Awake() {
+    sm = this;
+  }
+}
