@@ -155,5 +155,10 @@ public class CheckPointChecker : MonoBehaviour
     {
       StaticVariables.isOnAirPort = false;
     }
+    if (col.CompareTag("Cuation"))
+    {
+      StaticVariables.isInLandingZine = false;
+      UIManager.um.dangerPan.SetActive(false);
+    }
   }
 }

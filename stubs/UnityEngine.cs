@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, not the engine: only the members the game's scripts call,
-// plus what whoever plays the engine needs to build a scene and send its messages.
+// A plain stand-in for the Unity engine: only the members the game's scripts and the example call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
