@@ -6,7 +6,6 @@ public class DisplayValues : MonoBehaviour {
   private AeroplaneController airControl;
   private string altitudeString, fuelString, throttleString, speedString;
   private float throttlePercet;
-  private int temp;
   void Awake () {
     airControl = gameObject.GetComponent<AeroplaneController>();
     altitudeString = "meters";
@@ -20,7 +19,7 @@ public class DisplayValues : MonoBehaviour {
   /// </summary>
   void FixedUpdate(){
     // Throttle is a 0–1 fraction, so 0.45 shows as "45.0%".
-    throttlePercet = (airControl.Throttle/1f)*100;
+    throttlePercet = airControl.Throttle*100;
     altitudeText.text = airControl.Altitude.ToString("F1") + altitudeString;
     StaticVariables.planeAltitide = airControl.Altitude;
     totalTaskText.text = StaticVariables.taskInLevel.ToString();
