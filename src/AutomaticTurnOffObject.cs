@@ -4,7 +4,7 @@ public class AutomaticTurnOffObject : MonoBehaviour {
 
 	public float timeToDisable;
 
-	float temp;
+	float timeLeft;
 
 	public bool isEnable;
 
@@ -12,7 +12,7 @@ public class AutomaticTurnOffObject : MonoBehaviour {
 	/// Restarts the countdown on every activation.
 	/// </summary>
 	void OnEnable() {
-		temp = timeToDisable;
+		timeLeft = timeToDisable;
 		isEnable = true;
 	}
 
@@ -21,11 +21,11 @@ public class AutomaticTurnOffObject : MonoBehaviour {
 	void Update() {
 		if (isEnable) {
 			// Scaled time, so a zero timeScale pauses it.
-			temp -= Time.deltaTime;
-			if (temp <= 0f) {
+			timeLeft -= Time.deltaTime;
+			if (timeLeft <= 0f) {
 				isEnable = false;
 				gameObject.SetActive (false);
-				temp = 0f;
+				timeLeft = 0f;
 			}
 		}
 	}
