@@ -48,8 +48,7 @@ public class CheckPointChecker : MonoBehaviour
       // Deactivating the checkpoint stops it from counting again.
       col.gameObject.SetActive(false);
 	   StaticVariables.taskCount++;
-      GameObject plate=	Instantiate(colPart,col.transform.position,transform.rotation) as GameObject;
-		  Destroy (plate,2f);
+      Destroy(Instantiate(colPart,col.transform.position,transform.rotation),2f);
     }
     // Hits count as crashes only before winning and outside the airport.
     if ( col.CompareTag("Danger") && !StaticVariables.isWin && !StaticVariables.isOnAirPort)
