@@ -5,10 +5,10 @@ using Xunit;
 using static Program;
 
 // One class: the scripts share static state, so the tests run one after another.
-public class JobTests {
+public class GameTests {
   StringWriter log = new StringWriter();
 
-  public JobTests() {
+  public GameTests() {
     Console.SetOut(log);
     Load();
   }
